@@ -1,0 +1,11 @@
+using System;
+using GooglePlayGames.BasicApi;
+
+namespace GooglePlayGames
+{
+    /// <summary>
+    /// Reports progress for an id; the callback receives a bool result.
+    /// </summary>
+    internal delegate void ReportProgress(string id, double progress,
+        Action<bool> callback);
+}
