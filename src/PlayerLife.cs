@@ -36,7 +36,7 @@ public class PlayerLife : MonoBehaviour
 		// On met à jout les informations sur la barre de vie
 		lifeBar.maxValue = maxLife;
 		// Si le joueur n'a plus de point de vie et qu'il n'a pas déjà perdu
-		if (life < 0 && !gameOver)
+		if (life <= 0 && !gameOver)
 		{
 			// Si le delay n'est pas lancé
 			if (delay == 0)
