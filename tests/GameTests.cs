@@ -190,5 +190,134 @@ public class GameTests
 			Assert.DoesNotContain("spikes", session.Do("wait 25"));
 		}
 	}
+
+	[Fact]
+	public void WhatCantBePaidCantBePressed()
+	{
+		using (Session session = new Session())
+		{
+			session.Do("play");
+			Session.NoWolves();
+			Ressources ressources = Session.Find<Ressources>("Ressources");
+			ressources.wood = 9;
+			ressources.iron = 3;
+			ressources.food = 4;
+			Assert.Contains("(campfire) (wall) [spikes] (meal)", session.Do("build"));
+			Assert.Contains("wall can't be pressed now", session.Do("wall"));
+			ressources.wood = 10;
+			ressources.food = 5;
+			Assert.Contains("[campfire] (wall) [spikes] [meal]", session.Do("close", "build"));
+			ressources.wood = 5;
+			ressources.iron = 5;
+			Assert.Contains("(sword) [axe] [pickaxe] (fire)", session.Do("close", "upgrade"));
+			Assert.Contains("sword can't be pressed now", session.Do("sword"));
+			Assert.Equal(5, ressources.iron);
+		}
+	}
+
+	[Fact]
+	public void UpgradesRaiseTheirPricesAndEffects()
+	{
+		using (Session session = new Session())
+		{
+			session.Do("play");
+			Session.NoWolves();
+			Ressources ressources = Session.Find<Ressources>("Ressources");
+			ressources.wood = 100;
+			ressources.iron = 100;
+			Assert.Contains("sword wood: 3", session.Do("upgrade"));
+			string upgraded = session.Do("sword", "axe", "pickaxe", "fire");
+			Assert.Contains("sword wood: 4", upgraded);
+			Assert.Contains("sword iron: 10", upgraded);
+			Assert.Contains("sword next: 150 % damage", upgraded);
+			Assert.Contains("fire next: 150 % max", upgraded);
+			Assert.Equal(100 - 3 - 5 - 5 - 6, ressources.wood);
+			Assert.Contains("sword wood: 7", session.Do("sword"));
+			Assert.Equal(100 - 7 - 5 - 5 - 4 - 10, ressources.iron);
+			Assert.Equal(6, Session.Player.GetComponent<PlayerAttack>().damage);
+			Assert.Equal("sword_2", GameObject.Find("Sword").GetComponent<SpriteRenderer>().sprite.name);
+			Assert.Equal(125, Session.Player.GetComponent<PlayerLife>().maxLife);
+			Assert.Equal(0.8f, Session.Tagged("Tree")[0].GetComponent<TreeBehaviour>().cutSpeed, 3);
+			Assert.Equal(0.8f, Session.Tagged("Rock")[0].GetComponent<RockBehaviour>().mineSpeed, 3);
+		}
+	}
+
+	[Fact]
+	public void EndScreenShowsTheGameAndSendsTheScores()
+	{
+		using (Session session = new Session())
+		{
+			string end = session.Do("play", "wait 60");
+			Score score = Session.Find<Score>("Score");
+			int points = 10 * (int)score.gameTime + 15 * score.woodCollected + 15 * score.ironCollected + 60 * score.wolfKilled;
+			Assert.Contains("== EndUI", end);
+			Assert.Matches(@"details: 00:\d\d / 0 / 0 / 0", end);
+			Assert.Contains("score: SCORE : " + points, end);
+			Assert.Contains("best: BEST : " + points, end);
+			Assert.Contains("play games: score " + points + " sent to YOUR_LEADERBOARD_ID", end);
+			Assert.Contains("play games: YOUR_ACHIEVEMENT_ID_GAMES +1", end);
+			Assert.Contains("best " + points, File.ReadAllText(session.prefs));
+			Assert.Contains("best: BEST : " + points, session.Do("menu"));
+		}
+	}
+
+	[Fact]
+	public void GameEndsOnceWhenLifeReachesZeroAndKeepsAnUnbeatenBest()
+	{
+		using (Session session = new Session(MenuTests.Best(10000, 10000)))
+		{
+			session.Do("play");
+			Session.NoWolves();
+			Session.Player.GetComponent<PlayerLife>().life = 0;
+			Assert.Contains("best: BEST : 10000", session.Do("wait 0.2"));
+			string later = session.Do("wait 2");
+			Assert.Contains("\nscore: SCORE : 0\n", later);
+			Assert.Contains("\nbest: BEST : 10000\n", later);
+			Assert.Contains("best 10000", File.ReadAllText(session.prefs));
+		}
+	}
+
+	[Fact]
+	public void RestartStartsANewGame()
+	{
+		using (Session session = new Session())
+		{
+			session.Do("play");
+			Session.Player.GetComponent<PlayerLife>().life = 0;
+			session.Do("wait 1");
+			string again = session.Do("restart");
+			Assert.Contains("== PlayingUI", again);
+			Assert.Contains("0.0 PLAYER> life 100", again);
+			Assert.Equal(1, Time.timeScale);
+		}
+	}
+
+	[Fact]
+	public void PauseResumeAndLeavingTheAppSwitchTheBanners()
+	{
+		using (Session session = new Session())
+		{
+			session.Do("play");
+			string paused = session.Do("pause", "wait 2");
+			Assert.Contains("ads: smart banner (Bottom) hidden\nads: classic banner (Top) shown", paused);
+			Assert.Contains("== PauseUI", paused);
+			string resumed = session.Do("resume", "wait 1");
+			Assert.Contains("ads: smart banner (Bottom) shown\nads: classic banner (Top) hidden", resumed);
+			Assert.Contains("time: 00 : 01", resumed);
+			Assert.Contains("== PauseUI", session.Do("background"));
+			Assert.Equal(0, Time.timeScale);
+		}
+	}
+
+	[Fact]
+	public void SwordSoundPlaysJustAfterAnAttack()
+	{
+		using (Session session = new Session())
+		{
+			session.Do("play", "wait 1");
+			Assert.Contains("sound: sword", session.Do("attack"));
+			Assert.DoesNotContain("sound: sword", session.Do("wait 1"));
+		}
+	}
 }
 
