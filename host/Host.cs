@@ -30,6 +30,8 @@ public partial class Host
 
 	public Host()
 	{
+		Screen.width = 800;
+		Screen.height = 480;
 		Engine.scenes.Clear();
 		Engine.scenes.Add(new KeyValuePair<string, Action>("StartMenu", BuildStartMenu));
 		Engine.scenes.Add(new KeyValuePair<string, Action>("Game", BuildGame));
