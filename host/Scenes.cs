@@ -18,8 +18,9 @@ public partial class Host
 	static GameObject MakeCanvas(string name, bool shown)
 	{
 		GameObject canvas = Make(name);
-		canvas.AddComponent<Canvas>().enabled = shown;
-		canvas.AddComponent<EventSystem>().enabled = shown;
+		canvas.AddComponent<Canvas>();
+		canvas.AddComponent<EventSystem>();
+		Show(canvas, shown);
 		return canvas;
 	}
 
@@ -34,6 +35,14 @@ public partial class Host
 		Text label = Make(name, canvas).AddComponent<Text>();
 		label.text = text;
 		return label;
+	}
+
+	static void Box(GameObject go, float width, float height, bool trigger)
+	{
+		Collider2D box = go.AddComponent<Collider2D>();
+		box.width = width;
+		box.height = height;
+		box.isTrigger = trigger;
 	}
 
 	static Sprite Art(string name)
@@ -104,8 +113,7 @@ public partial class Host
 		// The player: body and sword, with its legs and bust drawn apart.
 		GameObject player = Make("Player", null, "Player");
 		player.transform.position = new Vector3(0, -2.5f, 0);
-		player.AddComponent<Collider2D>().width = 0.6f;
-		player.GetComponent<Collider2D>().height = 1.5f;
+		Box(player, 0.6f, 1.5f, false);
 		player.AddComponent<Rigidbody2D>();
 		AudioSource playerAudio = player.AddComponent<AudioSource>();
 		PlayerMovement movement = player.AddComponent<PlayerMovement>();
@@ -188,15 +196,14 @@ public partial class Host
 		// Wolves, their corpses and the meat they leave.
 		GameObject meat = Make("meat");
 		meat.AddComponent<MeatLoot>().disappearDelay = 10;
-		meat.AddComponent<Collider2D>().isTrigger = true;
-		meat.GetComponent<Collider2D>().width = meat.GetComponent<Collider2D>().height = 0.5f;
+		Box(meat, 0.5f, 0.5f, true);
 		GameObject dyingWolf = Make("dead wolf");
 		WolfDying dying = dyingWolf.AddComponent<WolfDying>();
 		dying.deathDelay = 1;
 		dying.lootChance = 2;
 		dying.meat = meat;
 		GameObject wolf = Make("Wolf", null, "Wolf");
-		wolf.AddComponent<Collider2D>();
+		Box(wolf, 1, 1, false);
 		wolf.AddComponent<Rigidbody2D>();
 		wolf.AddComponent<AudioSource>();
 		WolfBehaviourScript wolfBehaviour = wolf.AddComponent<WolfBehaviourScript>();
@@ -220,21 +227,14 @@ public partial class Host
 		WallTrap wallTrap = wall.AddComponent<WallTrap>();
 		wallTrap.maxHealth = 10;
 		wallTrap.damage = 2;
-		wall.AddComponent<Collider2D>().width = 0.4f;
-		wall.GetComponent<Collider2D>().height = 1.5f;
-		Collider2D wallTrigger = wall.AddComponent<Collider2D>();
-		wallTrigger.isTrigger = true;
-		wallTrigger.width = 1.2f;
-		wallTrigger.height = 1.5f;
+		Box(wall, 0.4f, 1.5f, false);
+		Box(wall, 1.2f, 1.5f, true);
 		HealthBar(wall);
 		GameObject spikes = Make("spikes");
 		SpikeTrap spikeTrap = spikes.AddComponent<SpikeTrap>();
 		spikeTrap.uses = 3;
 		spikeTrap.dammage = 4;
-		Collider2D spikeTrigger = spikes.AddComponent<Collider2D>();
-		spikeTrigger.isTrigger = true;
-		spikeTrigger.width = 0.8f;
-		spikeTrigger.height = 0.5f;
+		Box(spikes, 0.8f, 0.5f, true);
 
 		Building building = buildUI.AddComponent<Building>();
 		building.playerHealth = life;
