@@ -51,7 +51,7 @@ namespace UnityEngine
 	// A box around its object's position, solid or a trigger.
 	public class Collider2D : Behaviour
 	{
-		public float width = 1, height = 1;
+		public float width, height;
 		public bool isTrigger;
 	}
 
