@@ -88,7 +88,7 @@ public class FloorGenerator : MonoBehaviour
 			currentFloor.transform.parent = floor.transform;
 			if(blocksTotal == -2 || blocksTotal == 1)
 			{
-				Vector3 positionFire = new Vector3(-2, -1.91f, 0);
+				Vector3 positionFire = new Vector3(blocksTotal, -1.91f, 0);
 				Instantiate(fire, positionFire, transform.rotation);
 			}
 			else if((progressiveTreeChance * Random.value) <= 1.0f)

@@ -42,7 +42,7 @@ public class GameTests
 		{
 			session.Do("play");
 			Session.NoWolves();
-			Assert.Equal(2, Session.Tagged("Fire").Count(f => X(f) == -2));
+			Assert.Equal(new[] { -2f, 1f }, Session.Tagged("Fire").Select(X).OrderBy(x => x));
 			session.Do("right 20");
 			Assert.True(Session.Find<FloorGenerator>("Floor").blocksRight >= X(Session.Player) + 13);
 			Assert.Contains(Session.Tagged("Tree"), t => X(t) > 60);
@@ -110,6 +110,7 @@ public class GameTests
 			Session.NoWolves();
 			PlayerLife life = Session.Player.GetComponent<PlayerLife>();
 			life.life = 50;
+			session.Stand(4, 1);
 			session.Do("wait 3");
 			Assert.Equal(50, life.life);
 			session.Stand(-2, 1);
@@ -125,6 +126,7 @@ public class GameTests
 		{
 			session.Do("play", "wait 5");
 			Assert.InRange(System.Math.Abs(X(Session.Tagged("Wolf").Single())), 11.5f, 12);
+			session.Stand(4, 1);
 			PlayerLife life = Session.Player.GetComponent<PlayerLife>();
 			session.Do("wait 10");
 			Assert.True(life.life < 100);
