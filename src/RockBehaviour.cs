@@ -31,7 +31,7 @@ public class RockBehaviour : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		mineSpeed = initialMineSpeed / (upgrade.pickaxeLevel * 0.25f * initialMineSpeed + initialMineSpeed);
+		mineSpeed = initialMineSpeed / (upgrade.pickaxeLevel * 0.25f + 1);
 		// Calcul de la distance en x entre le joueur et le rocher
 		float x = transform.position.x - player.transform.position.x;
 		// Si on va vers la droite et que le joueur est proche, ou inversement

@@ -43,9 +43,9 @@ public class TreeBehaviour : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Simplifies to 1/(1 + 0.25*axeLevel) seconds per wood whatever initialCutSpeed is: level
-		// 0 gives 1 s, level 2 gives about 0.67 s.
-		cutSpeed = initialCutSpeed/((upgrade.axeLevel)*0.25f*initialCutSpeed+initialCutSpeed);
+		// initialCutSpeed/(1 + 0.25*axeLevel) seconds per wood: level 2 gives two thirds of
+		// initialCutSpeed.
+		cutSpeed = initialCutSpeed/((upgrade.axeLevel)*0.25f+1);
 		float delta = transform.position.x - player.transform.position.x;
 		// The player must face the tree, stand 0.35 to 1.35 units away, and the tree must still
 		// have wood.
