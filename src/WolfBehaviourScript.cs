@@ -68,9 +68,9 @@ public class WolfBehaviourScript : MonoBehaviour
 		playerWasAttacking = playerAttack.attacking;
 
 		//Flipping him
-		if (delta > 0) {
+		if (delta != 0) {
 			Vector3 temp = transform.localScale;
-			temp.x = -10;
+			temp.x = delta > 0 ? -10 : 10;
 			transform.localScale = temp;
 		}
 
