@@ -26,7 +26,6 @@ public class WolfGenerator : MonoBehaviour
 		infiniteCounter =Mathf.RoundToInt( - firstDelay);
 		InvokeRepeating ("Increment", 0f, 1f);
 		InvokeRepeating ("Generate", firstDelay, delay);
-		toggle = false;
 		counter = 0;
 	}
 	
