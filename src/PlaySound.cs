@@ -11,7 +11,10 @@ public class PlaySound : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		delay++;
+		if(startPlay)
+		{
+			delay++;
+		}
 		// On joue le son si on a dit qu'il fallait le jouer, et que 10 frames sont passées depuis l'appui sur le bouton
 		if(startPlay && delay > 10)
 		{

@@ -317,7 +317,8 @@ public class GameTests
 		using (Session session = new Session())
 		{
 			session.Do("play", "wait 1");
-			Assert.Contains("sound: sword", session.Do("attack"));
+			Assert.DoesNotContain("sound: sword", session.Do("attack"));
+			Assert.Contains("sound: sword", session.Do("wait 0.2"));
 			Assert.DoesNotContain("sound: sword", session.Do("wait 1"));
 		}
 	}
