@@ -42,11 +42,16 @@ public class GPGSignIn : MonoBehaviour
 
 	public void Expand()
 	{
-		if(Social.localUser.authenticated || SignIn())
+		if(Social.localUser.authenticated)
 		{
 			achievementsButton.GetComponent<Image>().enabled = !expanded;
 			leaderboardsButton.GetComponent<Image>().enabled = !expanded;
 			expanded = !expanded;
+		}
+		else
+		{
+			// Sign-in answers later: expand once it has succeeded
+			Social.localUser.Authenticate((bool success) => { if(success) Expand(); });
 		}
 	}
 
