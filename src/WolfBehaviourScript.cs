@@ -24,9 +24,7 @@ public class WolfBehaviourScript : MonoBehaviour
 	public AudioClip clip;
 
 	// Use this for initialization
-	void Start
-
-	(){
+	void Start(){
 		audio = GameObject.Find("Player").GetComponent<AudioSource> ();
 		playerWasAttacking = false;
 		player = GameObject.Find ("Player");
@@ -46,9 +44,7 @@ public class WolfBehaviourScript : MonoBehaviour
 	}
 	
 	// Update is called once per frame
-	void FixedUpdate
-
-	(){
+	void FixedUpdate(){
 		
 		delta = player.transform.position.x - this.transform.position.x;
 
@@ -82,9 +78,7 @@ public class WolfBehaviourScript : MonoBehaviour
 		
 	}
 
-	void Update
-
-	(){
+	void Update(){
 		Vector3 temp = healthBar.localScale;
 		temp.x = (float)life/(float)maxLife;
 		healthBar.localScale = temp;
