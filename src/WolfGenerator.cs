@@ -62,13 +62,13 @@ public class WolfGenerator : MonoBehaviour
 		}
 
 		Vector3 pos = new Vector3(posx,-2.5f,0);		
-		GameObject Wolf =
+		GameObject currentWolf =
 			(GameObject)Instantiate (wolf, pos, this.transform.rotation);
-		Wolf.transform.parent = this.transform;
+		currentWolf.transform.parent = this.transform;
 		// Integer division: +1 damage per 50 s and +1 maxLife per 20 s. At 120 s that is +2 damage
 		// and +6 life.
-		Wolf.GetComponent<WolfBehaviourScript> ().damage = Wolf.GetComponent<WolfBehaviourScript> ().damage + Mathf.RoundToInt(infiniteCounter/50);
-		Wolf.GetComponent<WolfBehaviourScript> ().maxLife = Wolf.GetComponent<WolfBehaviourScript> ().maxLife + Mathf.RoundToInt(infiniteCounter/20);
+		currentWolf.GetComponent<WolfBehaviourScript> ().damage = currentWolf.GetComponent<WolfBehaviourScript> ().damage + Mathf.RoundToInt(infiniteCounter/50);
+		currentWolf.GetComponent<WolfBehaviourScript> ().maxLife = currentWolf.GetComponent<WolfBehaviourScript> ().maxLife + Mathf.RoundToInt(infiniteCounter/20);
 		counter = counter + 1;
 	}
 	void Increment(){
