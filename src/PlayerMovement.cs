@@ -27,31 +27,20 @@ public class PlayerMovement : MonoBehaviour
 	void FixedUpdate()
 	{
 		delaySinceAttack++;
-		bool left = false;
-		bool right = false;
 		bool condition = false;
-		if (leftTouched)
-		{
-			left = true;
-		}
-		if (rightTouched)
-		{
-			right = true;
-		}
-
-		if (left || right)
+		if (leftTouched || rightTouched)
 		{
 			condition = true;
 		}
 		
-		if (left && right)
+		if (leftTouched && rightTouched)
 		{
 			condition = false;
 		}
 		if(condition)
 		{
 			// Si on veut aller à gauche
-			if (left)
+			if (leftTouched)
 			{
 				transform.Translate(-speed, 0, 0); // Déplacement vers la gauche
 				// On modifie l'orientation du buste
