@@ -27,17 +27,17 @@ public class PlayerMovement : MonoBehaviour
 	void FixedUpdate()
 	{
 		delaySinceAttack++;
-		bool condition = false;
+		bool moving = false;
 		if (leftTouched || rightTouched)
 		{
-			condition = true;
+			moving = true;
 		}
 		
 		if (leftTouched && rightTouched)
 		{
-			condition = false;
+			moving = false;
 		}
-		if(condition)
+		if(moving)
 		{
 			// Si on veut aller à gauche
 			if (leftTouched)
