@@ -55,10 +55,10 @@ public class PlayerLife : MonoBehaviour
 		isNearFire = false;
 		// On regarde si il y a un feu dans le jeu
 		GameObject[] fires = GameObject.FindGameObjectsWithTag("Fire");
-		foreach(GameObject firePosition in fires)
+		foreach(GameObject fireObject in fires)
 		{
 			// Si on récupère une position de feu proche
-			Fire fire = firePosition.GetComponent<Fire>();
+			Fire fire = fireObject.GetComponent<Fire>();
 			if (fire.isNear)
 			{
 				// On peut déclencher la fonction de soin

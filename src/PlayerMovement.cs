@@ -75,9 +75,9 @@ public class PlayerMovement : MonoBehaviour
 		bool treeNear = false;
 		// On regarde si il y a un arbre dans le jeu
 		GameObject[] trees = GameObject.FindGameObjectsWithTag("Tree");
-		foreach(GameObject treeTransform in trees)
+		foreach(GameObject treeObject in trees)
 		{
-			TreeBehaviour tree = treeTransform.GetComponent<TreeBehaviour>();
+			TreeBehaviour tree = treeObject.GetComponent<TreeBehaviour>();
 			// Si on récupère une position d'arbre proche
 			if (tree.isNear)
 			{
@@ -99,9 +99,9 @@ public class PlayerMovement : MonoBehaviour
 		bool rockNear = false;
 		// On regarde si il y a un rocher dans le jeu
 		GameObject[] rocks = GameObject.FindGameObjectsWithTag("Rock");
-		foreach(GameObject rockTransform in rocks)
+		foreach(GameObject rockObject in rocks)
 		{
-			RockBehaviour rock = rockTransform.GetComponent<RockBehaviour>();
+			RockBehaviour rock = rockObject.GetComponent<RockBehaviour>();
 			// Si on récupère une position de rocher proche
 			if (rock.isNear)
 			{

@@ -50,9 +50,9 @@ public class Score : MonoBehaviour
 
 		// Le monstre est supprimé, on n'entend plus son son
 		GameObject[] wolves = GameObject.FindGameObjectsWithTag("Wolf");
-		foreach(GameObject wolfPosition in wolves)
+		foreach(GameObject wolfObject in wolves)
 		{
-			AudioSource audio = wolfPosition.GetComponent<AudioSource>();
+			AudioSource audio = wolfObject.GetComponent<AudioSource>();
 			audio.enabled = false;
 		}
 		
